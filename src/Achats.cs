@@ -9,7 +9,7 @@ public class Achats : MonoBehaviour {
     private Sauvegarde svg;
     private Trophees tro;
     private ParticuleSysteme part;
-    private Apparition apt;
+    private Gain apt;
     private Languages lng;
     private Sounds snd;
 
@@ -86,7 +86,7 @@ public class Achats : MonoBehaviour {
         svg = GetComponent<Sauvegarde>();
         tro = GetComponent<Trophees>();
         part = GetComponent<ParticuleSysteme>();
-        apt = obj.GetComponent<Apparition>();
+        apt = obj.GetComponent<Gain>();
         lng = GetComponent<Languages>();
         snd = GetComponent<Sounds>();
 

@@ -29,7 +29,18 @@ public class Gain : MonoBehaviour {
 
     public void ApparitionTextVert(int gn)
     {
-        gain.text =  "+ " + gn.ToString();
+        Apparition("+ " + gn.ToString());
+    }
+
+    // Le montant dépensé, en rouge sur l'objet DepenseTexte
+    public void ApparitionTextRouge(int gn)
+    {
+        Apparition("- " + gn.ToString());
+    }
+
+    void Apparition(string texte)
+    {
+        gain.text = texte;
 
         Tween.CanvasGroupAlpha(cnv, 0, 0, 0, null, Tween.LoopType.None, null, null, true);
         Tween.CanvasGroupAlpha(cnv, 1, 0.3f, .01f, null, Tween.LoopType.None, null, null, true);
