@@ -43,6 +43,7 @@ public static class Scenes
         depense.transform.position = new Vector2(0, 2);
         depense.gain = Objet("depense", null, typeof(Text)).GetComponent<Text>();
         depense.gain.color = new Color(1, 0, 0, 1);
+        gc.GetComponent<Achats>().depense = depense.gain;
 
         Objet("ColonnesSpawn", null, typeof(ColonnesSpawn)).GetComponent<ColonnesSpawn>().colonnePrefab = EngineHost.Prefab(Objet("Colonne", null, typeof(Rigidbody2D), typeof(mouvement), typeof(Scorer)));
         Prefabs(Objet("Nuage", null, typeof(Nuage)).GetComponent<Nuage>(), "nuage", 5, typeof(Rigidbody2D), typeof(mouvementLent));

@@ -67,7 +67,6 @@ namespace UnityEngine
         }
 
         public Transform transform => (Transform)composants[0];
-        public bool activeSelf => actif;
 
         public void SetActive(bool value)
         {
