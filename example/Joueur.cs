@@ -41,14 +41,26 @@ public class Joueur
                 fois = nombres.Length == 0 ? 1 : (int)nombres[0];
                 for (int i = 0; i < fois; i++)
                 {
-                    GameObject colonne = EngineHost.Objects.FirstOrDefault(o => o.GetComponent<Scorer>() != null);
-                    colonne?.SendMessage("OnTriggerEnter2D", GameObject.Find("Flamby")?.GetComponent<Collider2D>());
                     EngineHost.Frame(Image);
+                    // Seule une colonne que ColonnesSpawn a mise en jeu se traverse : les autres attendent en y -25.
+                    GameObject colonne = EngineHost.Objects.FirstOrDefault(o => o.GetComponent<Scorer>() != null && o.transform.position.y != -25);
+                    if (colonne == null)
+                    {
+                        Console.WriteLine("no column in play");
+                        return true;
+                    }
+                    Collider2D flan = Contact();
+                    if (flan == null)
+                    {
+                        return true;
+                    }
+                    colonne.SendMessage("OnTriggerEnter2D", flan);
                 }
                 return true;
             case "hit" when mots.Length == 1:
-                GameObject.Find("Flamby")?.SendMessage("OnCollisionEnter2D");
-                break;
+                EngineHost.Frame(Image);
+                Contact()?.gameObject.SendMessage("OnCollisionEnter2D");
+                return true;
             case "move" when mots.Length == 4 && !float.IsNaN(nombres[1]) && !float.IsNaN(nombres[2]):
                 GameObject objet = GameObject.Find(mots[1]);
                 if (objet != null)
@@ -77,6 +89,35 @@ public class Joueur
         return true;
     }
 
+    // Un contact vient au pas de physique, après les Update de l'image, comme dans EngineHost.Frame.
+    // Unity n'y met que le corps simulé d'un collider actif : sinon, rien ne touche le flan.
+    static Collider2D Contact()
+    {
+        GameObject flan = GameObject.Find("Flamby");
+        Collider2D collider = flan?.GetComponent<Collider2D>();
+        if (collider != null && collider.enabled && flan.GetComponent<Rigidbody2D>().simulated)
+        {
+            return collider;
+        }
+        Console.WriteLine("no contact: the flan's body is not simulated or its collider is disabled");
+        return null;
+    }
+
+    // Les méthodes des boutons d'habits, dans l'ordre de Scenes.boutonsInventaire.
+    static readonly string[] habits = { "ActiverLJ", "ActiverLR", "ActiverMP", "ActiverMD", "ActiverCH", "ActiverCC", "ActiverNP", "ActiverNC", "ActiverCP", "ActiverCF" };
+
+    // Le bouton de la mansion ne répond qu'activé ; celui d'un habit, qu'une fois rangé dans une case de l'inventaire.
+    static bool Atteignable(MonoBehaviour cible, string methode)
+    {
+        int habit = Array.IndexOf(habits, methode);
+        if (cible is Inventaire inventaire && habit >= 0)
+        {
+            Vector3 bouton = GameObject.Find(Scenes.boutonsInventaire[habit]).transform.position;
+            return inventaire.pouvoirs.Any(p => p.transform.position.Equals(bouton));
+        }
+        return !(cible is GameControl && methode == "Mansion") || GameObject.FindGameObjectWithTag("Mansion").GetComponent<Button>().enabled;
+    }
+
     // Un bouton de l'interface : la méthode publique du script, sur l'objet actif qui le porte.
     static void Appuyer(string script, string methode)
     {
@@ -85,6 +126,11 @@ public class Joueur
         if (m == null)
         {
             Console.WriteLine("no button " + script + "." + methode);
+            return;
+        }
+        if (!Atteignable(cible, methode))
+        {
+            Console.WriteLine("button " + script + "." + methode + " is out of reach");
             return;
         }
         try

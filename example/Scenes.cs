@@ -12,7 +12,7 @@ public static class Scenes
     // Ce que le jeu montre d'emblée ; le reste des objets vides attend d'être révélé.
     static readonly string[] visibles = { "instructions", "Flabbyneed" };
 
-    static readonly string[] boutonsInventaire = { "ButtonLunettesJaunes", "ButtonLunettesRoses", "ButtonMoustachePic", "ButtonMoustacheDupont", "ButtonChapeauHDFImage", "ButtonChapeauChantilly", "ButtonNoeudPois", "ButtonNoeudClasse", "ButtonCoulisPistache", "ButtonCoulisFraise" };
+    internal static readonly string[] boutonsInventaire = { "ButtonLunettesJaunes", "ButtonLunettesRoses", "ButtonMoustachePic", "ButtonMoustacheDupont", "ButtonChapeauHDFImage", "ButtonChapeauChantilly", "ButtonNoeudPois", "ButtonNoeudClasse", "ButtonCoulisPistache", "ButtonCoulisFraise" };
 
     static readonly List<GameObject> crees = new List<GameObject>();
 

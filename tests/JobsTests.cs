@@ -32,7 +32,7 @@ public class JobsTests : Partie
     [Fact]
     public void PasserUneColonneMarqueEtPaie()
     {
-        string sortie = Jouer("tap", "pass");
+        string sortie = Jouer("tap", "wait 1", "pass");
         Assert.Equal(1, Jeu.score);
         Assert.Equal(1, Svg.money);
         Assert.Equal("+ 1", Texte("gain"));
@@ -47,7 +47,7 @@ public class JobsTests : Partie
         Profil(s => s.vies = 2);
         Assert.Equal(2, EngineHost.Objects.Count(o => o.name.StartsWith("cuiller")));
 
-        Jouer("tap", "hit");
+        Jouer("tap", "hit", "wait 0.02");
         Assert.Equal(1, Svg.vies);
         Assert.Equal(0, Objet("Flamby").GetComponent<Renderer>().color.a);
         Jouer("hit", "wait 0.5");
@@ -63,7 +63,7 @@ public class JobsTests : Partie
     [Fact]
     public void SansVieLeChocTueEtLePanneauDeFinSuit()
     {
-        string sortie = Jouer("tap", "pass 3", "hit");
+        string sortie = Jouer("tap", "wait 1", "pass 3", "hit");
         Assert.Contains("[sound] splursh", sortie);
         Assert.NotNull(Objet("Eclatement"));
         Vector2 colonne = Colonnes().First().transform.position;
@@ -87,14 +87,14 @@ public class JobsTests : Partie
     [Fact]
     public void UnTropheePaieEtFeteUneFoisPuisPaieSansFanfare()
     {
-        string sortie = Jouer("tap", "pass 10", "wait 0.1");
+        string sortie = Jouer("tap", "wait 1", "pass 10", "wait 0.1");
         Assert.Contains("[sound] opera", sortie);
         Assert.Equal(20, Svg.money);
         Assert.NotNull(Objet("Trophee10"));
         Assert.NotNull(Objet("PiecesEclate"));
         Assert.Equal(1, Objet("CanvasPanneauTrophees").GetComponent<UnityEngine.UI.Image>().color.a);
 
-        sortie = Jouer("hit", "wait 2.1", "press GameControl.Restart", "tap", "pass 10", "wait 0.1");
+        sortie = Jouer("hit", "wait 2.1", "press GameControl.Restart", "tap", "wait 1", "pass 10", "wait 0.1");
         Assert.DoesNotContain("[sound] opera", sortie);
         Assert.Contains("[sound] depense", sortie);
         Assert.Equal(40, Svg.money);
@@ -136,11 +136,11 @@ public class JobsTests : Partie
     [Fact]
     public void LInventaireRangeLesHabitsEtLeFlanLesPorteAuDepart()
     {
-        Profil(s => s.lunettesRoses = s.MoustachePic = true);
-        Assert.Equal(1, Objet("ButtonLunettesRoses").transform.position.x);
-        Assert.Equal(2, Objet("ButtonMoustachePic").transform.position.x);
-        Assert.Null(Objet("placeholder2"));
-        Assert.NotNull(Objet("placeholder3"));
+        Profil(s => s.lunettesJaunes = s.lunettesRoses = s.MoustachePic = true);
+        Assert.Equal(2, Objet("ButtonLunettesRoses").transform.position.x);
+        Assert.Equal(3, Objet("ButtonMoustachePic").transform.position.x);
+        Assert.Null(Objet("placeholder3"));
+        Assert.NotNull(Objet("placeholder4"));
 
         Jouer("press Inventaire.ActiverLJ", "press Inventaire.ActiverLR", "press Inventaire.ActiverMP");
         Assert.NotNull(Objet("LunettesRosesivt"));
@@ -174,7 +174,7 @@ public class JobsTests : Partie
     [Fact]
     public void RecommencerApresLaMortGardeLeProfil()
     {
-        Assert.DoesNotContain("[scene]", Jouer("tap", "pass 3", "press GameControl.Restart"));
+        Assert.DoesNotContain("[scene]", Jouer("tap", "wait 1", "pass 3", "press GameControl.Restart"));
         Assert.False(File.Exists(Fichier));
 
         string sortie = Jouer("hit", "wait 2.1", "press GameControl.Restart");
@@ -190,8 +190,10 @@ public class JobsTests : Partie
     [Fact]
     public void LaMansionSauvegardeSeJoueEtRevient()
     {
+        Profil(s => s.Mansion = true);
+        Assert.DoesNotContain("[scene]", Jouer("press GameControl.Mansion"));
+        Jouer("tap", "wait 1", "pass 2", "hit", "wait 2.1");
         Assert.Contains("[scene] mansion", Jouer("press GameControl.Mansion"));
-        Assert.True(File.Exists(Fichier));
 
         Jouer("tap");
         Transform flan = Objet("FlanMansion").transform;
@@ -205,14 +207,14 @@ public class JobsTests : Partie
 
         Assert.Contains("[scene] flamby 1", Jouer("press FlanMansion.FlanScene"));
         Assert.NotNull(Objet("Flamby"));
+        Assert.Equal(2, Svg.money);
     }
 
     [Fact]
     public void LaRemiseAZeroGardeLaLangueEtUnFichierEtrangerEstRefuse()
     {
         Profil(s => { s.money = 500; s.highscore = 40; s.Trophee10 = true; s.Langue = "ES"; });
-        Jouer("press Sauvegarde.HardReset", "press GameControl.Mansion");
-        joueur = new Joueur();
+        Jouer("press Sauvegarde.HardReset", "tap", "hit", "wait 2.1", "press GameControl.Restart");
         Assert.Equal(0, Svg.money);
         Assert.Equal(0, Svg.highscore);
         Assert.False(Svg.Trophee10);

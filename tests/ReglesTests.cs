@@ -21,7 +21,7 @@ public class ReglesTests : Partie
     public void LaRemarqueDeFinSuitLaTrancheDuScore(int record, int score, string tranche)
     {
         Profil(s => s.highscore = record);
-        Jouer("tap", "pass " + score, "hit", "wait 2.1");
+        Jouer("tap", "wait 1", "pass " + score, "hit", "wait 2.1");
         string[] remarques = tranche switch { "haut" => haut, "faible" => faible, "presque" => presque, _ => moyen };
         Assert.Contains(Texte("causerie"), remarques);
     }
@@ -29,7 +29,7 @@ public class ReglesTests : Partie
     [Fact]
     public void LesTropheesTombentAuxScoresExactsAvecLeurRecompense()
     {
-        Jouer("tap", "pass 9", "wait 0.1");
+        Jouer("tap", "wait 1", "pass 9", "wait 0.1");
         Assert.Null(Objet("Trophee10"));
         Assert.Equal(9, Svg.money);
 
@@ -58,9 +58,9 @@ public class ReglesTests : Partie
     public void LeRecordNeMonteQueSiLeScoreLeDepasse()
     {
         Profil(s => s.highscore = 5);
-        Jouer("tap", "pass 4");
+        Jouer("tap", "wait 1", "pass 4", "wait 0.1");
         Assert.Equal(5, Svg.highscore);
-        Jouer("pass 2");
+        Jouer("pass 2", "wait 0.1");
         Assert.Equal(6, Svg.highscore);
     }
 
