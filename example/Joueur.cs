@@ -1,4 +1,4 @@
-// A person's actions, read one a line, each followed by one frame of 1/60 s: what Unity's input,
+// A person's actions, read one a line, each with one frame of 1/60 s (a contact comes after it): what Unity's input,
 // physics and UI would hand the game's scripts.
 using System;
 using System.Globalization;
