@@ -82,6 +82,10 @@ public class Flan : MonoBehaviour
     }
     private void OnCollisionEnter2D()
     {
+        if (isDead)
+        {
+            return;
+        }
         if(viesFlan > 0 && compteurMort > tempsMort)
         {
             Tween.Color(rend, new Color(1f,1f,1f,0), 0.01f, 0f, default, Tween.LoopType.None, null, null, true);

@@ -59,11 +59,11 @@ public class Sauvegarde : MonoBehaviour {
             Highscore();
 
         // Desactive automatiquement le deuxieme habit quand on equipe le premier de la même catégorie
-        DesactiverAutoDeux(lunettesJaunesActive, lunettesRosesActive);
-        DesactiverAutoDeux(MoustachePicActive, MoustacheDupontActive);
-        DesactiverAutoDeux(ChapeauHDFActive, ChapeauChantillyActive);
-        DesactiverAutoDeux(NoeudPoisActive, NoeudClasseActive);
-        DesactiverAutoDeux(CoulisPistacheActive, CoulisFramboiseActive);
+        DesactiverAutoDeux(ref lunettesJaunesActive, ref lunettesRosesActive);
+        DesactiverAutoDeux(ref MoustachePicActive, ref MoustacheDupontActive);
+        DesactiverAutoDeux(ref ChapeauHDFActive, ref ChapeauChantillyActive);
+        DesactiverAutoDeux(ref NoeudPoisActive, ref NoeudClasseActive);
+        DesactiverAutoDeux(ref CoulisPistacheActive, ref CoulisFramboiseActive);
 
     }
 
@@ -93,7 +93,7 @@ public class Sauvegarde : MonoBehaviour {
     }
 
     // Fonction qui desactive automatiquement le deuxieme habit de la même catégorie afin de ne pas creer de bug au niveau de l'animation des habits
-    public void DesactiverAutoDeux(bool obj1, bool obj2) {
+    public void DesactiverAutoDeux(ref bool obj1, ref bool obj2) {
         if(obj1 == true) {
             obj2 = false;
         }

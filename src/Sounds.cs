@@ -41,7 +41,7 @@ public class Sounds : MonoBehaviour {
 
     public void Gagne() {
         float vol = Random.Range(volHigh, volLow);
-        source.PlayOneShot(depense, vol);
+        source.PlayOneShot(caisse, vol);
     }
     
     public void Clic() {

@@ -96,7 +96,7 @@ public class JobsTests : Partie
 
         sortie = Jouer("hit", "wait 2.1", "press GameControl.Restart", "tap", "wait 1", "pass 10", "wait 0.1");
         Assert.DoesNotContain("[sound] opera", sortie);
-        Assert.Contains("[sound] depense", sortie);
+        Assert.Contains("[sound] caisse", sortie);
         Assert.Equal(40, Svg.money);
         Assert.Equal(0, Objet("CanvasPanneauTrophees").GetComponent<UnityEngine.UI.Image>().color.a);
     }
@@ -136,7 +136,8 @@ public class JobsTests : Partie
     [Fact]
     public void LInventaireRangeLesHabitsEtLeFlanLesPorteAuDepart()
     {
-        Profil(s => s.lunettesJaunes = s.lunettesRoses = s.MoustachePic = true);
+        Profil(s => s.lunettesJaunes = s.lunettesRoses = s.MoustachePic = s.lunettesJaunesActive = s.lunettesRosesActive = true);
+        Assert.False(Svg.lunettesRosesActive);
         Assert.Equal(2, Objet("ButtonLunettesRoses").transform.position.x);
         Assert.Equal(3, Objet("ButtonMoustachePic").transform.position.x);
         Assert.Null(Objet("placeholder3"));

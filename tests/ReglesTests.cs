@@ -67,18 +67,22 @@ public class ReglesTests : Partie
     [Fact]
     public void SauverPuisChargerGardeChaqueChamp()
     {
-        FieldInfo[] champs = typeof(Sauvegarde).GetFields(BindingFlags.Public | BindingFlags.Instance);
-        object Valeur(int i) => champs[i].FieldType == typeof(int) ? i + 2 : champs[i].FieldType == typeof(bool) ? true : "ES";
-        Profil(s =>
+        // Un booléen sur deux, puis les autres : deux habits d'une même catégorie ne restent pas actifs ensemble.
+        FieldInfo[] champs = typeof(Sauvegarde).GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+        foreach (int parite in new[] { 0, 1 })
         {
+            object Valeur(int i) => champs[i].FieldType == typeof(int) ? i + 2 : champs[i].FieldType == typeof(bool) ? i % 2 == parite : "ES";
+            Profil(s =>
+            {
+                for (int i = 0; i < champs.Length; i++)
+                {
+                    champs[i].SetValue(s, Valeur(i));
+                }
+            });
             for (int i = 0; i < champs.Length; i++)
             {
-                champs[i].SetValue(s, Valeur(i));
+                Assert.Equal(Valeur(i), champs[i].GetValue(Svg));
             }
-        });
-        for (int i = 0; i < champs.Length; i++)
-        {
-            Assert.Equal(Valeur(i), champs[i].GetValue(Svg));
         }
     }
 
@@ -102,8 +106,13 @@ public class ReglesTests : Partie
     [Fact]
     public void PousseHorsDeLEcranLeFlanMeurt()
     {
+        Profil(s => s.vies = 1);
         Assert.Contains("[sound] splursh", Jouer("tap", "move Flamby -5 0"));
         Assert.True(Jeu.BirdDead);
         Assert.Null(Objet("Eclatement"));
+
+        // Mort, un choc ne lui prend plus de vie et ne le tue pas une seconde fois.
+        Assert.DoesNotContain("[sound] splursh", Jouer("wait 2", "hit", "wait 2", "hit"));
+        Assert.Equal(1, Svg.vies);
     }
 }
