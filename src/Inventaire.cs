@@ -190,5 +190,9 @@ public class Inventaire : MonoBehaviour
         {
             Flabbyneed.SetActive(false);
         }
+        else
+        {
+            Flabbyneed.SetActive(true);
+        }
     }
 }

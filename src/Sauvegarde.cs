@@ -214,7 +214,7 @@ public class Sauvegarde : MonoBehaviour {
             BinaryFormatter bf = new BinaryFormatter();
             // N'accepte que le type de sauvegarde lors de la lecture
             bf.Binder = new PlayerDataBinder();
-            FileStream file = File.Open(Application.persistentDataPath + "/playerInfo.dat", FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/playerInfo.dat", FileMode.Open);
             // Throws SerializationException through the binder if the file names any type other
             // than PlayerData. Load does not catch it.
             PlayerData data = (PlayerData)bf.Deserialize(file);
