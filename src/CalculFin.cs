@@ -72,10 +72,10 @@ public class CalculFin : MonoBehaviour {
 
         GameObject obj = GameObject.FindGameObjectWithTag("Mansion");
         GameObject imgMansion = GameObject.FindGameObjectWithTag("MansionImage");
-        GameObject obt = GameObject.FindGameObjectWithTag("GameControl");
+        GameObject gameControlObject = GameObject.FindGameObjectWithTag("GameControl");
 
-        svg = obt.GetComponent<Sauvegarde>();
-        snd = obt.GetComponent<Sounds>();
+        svg = gameControlObject.GetComponent<Sauvegarde>();
+        snd = gameControlObject.GetComponent<Sounds>();
 
         imgMansCar = obj.GetComponent<Image>();
         imgMans = imgMansion.GetComponent<Image>();

@@ -3,19 +3,17 @@ using UnityEngine;
 public class Scorer : MonoBehaviour
 {
     private Sounds snd;
-    private int score1;
     private void Start()
     {
-        GameObject scoreObject = GameObject.FindGameObjectWithTag("GameControl");
-        snd = scoreObject.GetComponent<Sounds>();
+        GameObject gameControlObject = GameObject.FindGameObjectWithTag("GameControl");
+        snd = gameControlObject.GetComponent<Sounds>();
     }
     void OnTriggerEnter2D(Collider2D other)
     {
         if (other.GetComponent<Flan>() != null)
         {
             GameControl.instance.Score();
-            score1 = GameControl.instance.score;
-            if (score1 % 10 == 0)
+            if (GameControl.instance.score % 10 == 0)
             {
                 snd.Win10();
             }
