@@ -81,9 +81,8 @@ public class Sauvegarde : MonoBehaviour {
     public void Money() {
         // One call adds the current multiplier. For example, multiplier 3 adds 3 coins and shows a
         // "3" gain text; the default and reset value of 1 adds one coin.
-        int coin = multiplier;
-        money += coin;
-        gn.ApparitionTextVert(coin);
+        money += multiplier;
+        gn.ApparitionTextVert(multiplier);
     }
 
     // Retire l'argent depense
