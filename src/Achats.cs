@@ -303,9 +303,9 @@ public class Achats : MonoBehaviour {
         AchatObjet(ref svg.CoulisFramboise, coutCoulisFramboise, ref svg.CoulisFramboiseActive, ref svg.CoulisPistacheActive, possedeDejaCF);
     }
 
-    public void Limites(Text limiteX, int objet, int nombre)
+    public void Limites(Text limiteX, int quantite, int nombre)
     {
 
-        limiteX.text = (objet) + "/" + nombre;
+        limiteX.text = quantite + "/" + nombre;
     }
 }

@@ -27,15 +27,15 @@ public class Gain : MonoBehaviour {
 	void Update () {
 	}
 
-    public void ApparitionTextVert(int gn)
+    public void ApparitionTextVert(int montant)
     {
-        Apparition("+ " + gn.ToString());
+        Apparition("+ " + montant.ToString());
     }
 
     // Le montant dépensé, en rouge sur l'objet DepenseTexte
-    public void ApparitionTextRouge(int gn)
+    public void ApparitionTextRouge(int montant)
     {
-        Apparition("- " + gn.ToString());
+        Apparition("- " + montant.ToString());
     }
 
     void Apparition(string texte)

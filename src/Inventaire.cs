@@ -62,7 +62,7 @@ public class Inventaire : MonoBehaviour
 
     private void Update()
     {
-        //défini si on a le pouvoir ou non (prend nomvariable et objet (nom de l'objet) en paramètre puis appelle la function respective)
+        //défini si on a le pouvoir ou non (prend possede et objet (nom de l'objet) en paramètre puis appelle la function respective)
         Aligner(svg.lunettesJaunes, "ButtonLunettesJaunes");
         Aligner(svg.lunettesRoses, "ButtonLunettesRoses");
         Aligner(svg.MoustachePic, "ButtonMoustachePic");
@@ -82,7 +82,7 @@ public class Inventaire : MonoBehaviour
         DesactFlabbyNeed();
     }
 
-    void Aligner(bool nomVariable, string objet)
+    void Aligner(bool possede, string objet)
     {
         // On récup le pouvoir qu'on va op
         GameObject objetCourant = GameObject.Find(objet);
@@ -93,7 +93,7 @@ public class Inventaire : MonoBehaviour
 
         // On déplace le pouvoir à l'endroit du placeholder LIBRE dans l'interface
         // só si on a l'objet and actif
-        if (nomVariable == true)
+        if (possede == true)
         {
             objetCourant.transform.position = pouvoirs[slotOccuppe].transform.position;
             pouvoirs[slotOccuppe].SetActive(false);
