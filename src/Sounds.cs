@@ -74,30 +74,30 @@ public class Sounds : MonoBehaviour {
 
     public void Splursh() {
         // Switch case pour choisir au hasard un des sons d'eclatement
-        AudioClip[] splursh = new AudioClip[3];
+        AudioClip splursh = null;
         
         // Integer Random.Range excludes the upper bound, so this yields 1, 2 or 3 and one case
         // always matches.
         switch(Random.Range(1, 4)) {
-             case 1: splursh = new AudioClip[] {splursh1}; break;
-             case 2: splursh = new AudioClip[] {splursh2}; break;
-             case 3: splursh = new AudioClip[] {splursh3}; break;
+             case 1: splursh = splursh1; break;
+             case 2: splursh = splursh2; break;
+             case 3: splursh = splursh3; break;
         }
 
         float vol = Random.Range(volHigh, volLow);
-        source.PlayOneShot(splursh[0], vol);       
+        source.PlayOneShot(splursh, vol);       
     }
     
     public void Plash() {
-        AudioClip[] plash = new AudioClip[3];
+        AudioClip plash = null;
         
         switch(Random.Range(1, 4)) {
-             case 1: plash = new AudioClip[] {plash1}; break;
-             case 2: plash = new AudioClip[] {plash2}; break;
-             case 3: plash = new AudioClip[] {plash3}; break;
+             case 1: plash = plash1; break;
+             case 2: plash = plash2; break;
+             case 3: plash = plash3; break;
         }
 
         float vol = Random.Range(volHighBas, volLowBas);
-        source.PlayOneShot(plash[0], vol);       
+        source.PlayOneShot(plash, vol);       
     }
 }
